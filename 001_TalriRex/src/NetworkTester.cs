@@ -89,7 +89,8 @@ namespace TalriRex
 
             multicastTestThreadStart(UDPSocket, LocalHostIPEnd, LocalIPEndPoint, state);
 
-            UDPSocket.Shutdown(SocketShutdown.Both);
+            // An unconnected UDP socket refuses Shutdown on some systems; it is closed all the same.
+            try { UDPSocket.Shutdown(SocketShutdown.Both); } catch { }
             UDPSocket.Close();
             state.Dispose();
             restart = true;
@@ -101,7 +102,8 @@ namespace TalriRex
         {
             try 
             {
-                UDPSocket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.Debug, 1);
+                // UDP_NOCHECKSUM on Windows; Mono refuses it elsewhere, which must not end the test.
+                try { UDPSocket.SetSocketOption(SocketOptionLevel.Udp, SocketOptionName.Debug, 1); } catch { }
                 // ReuseAddress must be set before Bind to take effect. It lets this socket share
                 // the port with other sockets bound to it.
                 UDPSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
