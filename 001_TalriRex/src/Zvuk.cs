@@ -18,7 +18,7 @@ namespace TalriRex
         public bool first_time = true;
         private bool tlacitko = false;
         /// <summary>
-        /// Volume restored on unmute, taken from the last slider position. Being static, it
+        /// Volume restored on unmute, taken when muting or from the last slider position. Being static, it
         /// survives closing and reopening the form.
         /// </summary>
         private static int muted_volume = 100;
@@ -166,6 +166,7 @@ namespace TalriRex
             {
                 volume_picture.BackgroundImage = Properties.Resources.bg_volume2;
                 mute = true;
+                muted_volume = parent.volume;
                 parent.volume = 0;
                 parent.end_volume_bar_thread();
             }
