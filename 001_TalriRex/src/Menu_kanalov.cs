@@ -101,6 +101,7 @@ namespace TalriRex
         private void vycisti()
         {
             nastavenia.Visible = false;
+            nastavenia.SelectedObject = null;
             panel_kanaly.Controls.Clear();
             panel_kanaly.Visible = true;
         }
@@ -135,7 +136,7 @@ namespace TalriRex
         /// </summary>
         private void Menu_kanalov_VisibleChanged(object sender, EventArgs e)
         {
-            if (!Visible && nastavenia.Visible)
+            if (!Visible && nastavenia.SelectedObject != null)
                 Properties.Settings.Default.Save();
         }
 
