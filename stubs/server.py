@@ -3,7 +3,8 @@
 
 GET  /export_channels.php   the channel list (kanaly.xml beside this file)
 GET  /export_epg.php        the programme guide (epg.xml beside this file)
-GET  /media/NAME.wav        a WAV tone made from NAME, 120 s; HTTP Range is honoured so seeking works
+GET  /media/NAME.wav        a WAV tone made from NAME, 120 s, sent at 4x its rate; HTTP Range is
+                            honoured so seeking works
 POST /stat_*.php            recorded, one line each, in stats.log
 Every request is logged in server.log. Both logs go to the folder given as the first argument
 (default: the current folder).
@@ -35,7 +36,8 @@ def log(file, line):
 
 class Handler(http.server.BaseHTTPRequestHandler):
     def log_message(self, fmt, *args):
-        log('server.log', fmt % args)
+        rng = getattr(self, 'headers', None) and self.headers.get('Range')
+        log('server.log', fmt % args + (' Range: ' + rng if rng else ''))
 
     def send(self, code, body, ctype, headers=()):
         self.send_response(code)
@@ -44,8 +46,15 @@ class Handler(http.server.BaseHTTPRequestHandler):
         for h in headers:
             self.send_header(*h)
         self.end_headers()
-        if self.command != 'HEAD':
-            self.wfile.write(body)
+        try:
+            # Media goes out at four times its own rate, as a stream does, so that a seek past
+            # what the player holds asks for a new range.
+            for i in range(0, len(body) if self.command != 'HEAD' else 0, RATE * 2):
+                self.wfile.write(body[i:i + RATE * 2])
+                if ctype == 'audio/wav':
+                    time.sleep(0.5)
+        except (BrokenPipeError, ConnectionResetError):
+            pass  # the player closed the connection, e.g. to seek
 
     def do_GET(self):
         path = self.path.split('?')[0]
