@@ -1,0 +1,56 @@
+using System.Threading;
+using Xunit;
+
+namespace TalriRex.Tests
+{
+    public class ZvukTests
+    {
+        [Fact]
+        public void Plus_and_minus_reach_libvlc_and_stop_at_0_and_200()
+        {
+            Platno p = UI.Spusti();
+            Properties.Settings.Default.use_multicast = 0;
+            UI.Run(() =>
+            {
+                p.aktual_kanal = p.kanaly[3];
+                p.prepni_kanal();
+            });
+            UI.Cakaj(() => UI.libvlc_media_player_get_time(p.vlc_player) > 500);
+            UI.Run(() =>
+            {
+                p.volume = 100;
+                p.add_volume();
+                p.add_volume();
+                Assert.Equal(120, p.volume);
+                Assert.True(p.zvuk.Visible);
+                Assert.Equal(120, UI.libvlc_audio_get_volume(p.vlc_player));
+                for (int i = 0; i < 12; i++)
+                    p.add_volume();
+                Assert.Equal(200, p.volume);
+                for (int i = 0; i < 25; i++)
+                    p.subtract_volume();
+                Assert.Equal(0, p.volume);
+                Assert.Equal(0, UI.libvlc_audio_get_volume(p.vlc_player));
+            });
+            Properties.Settings.Default.use_multicast = -1;
+        }
+
+        [Fact]
+        public void Mute_sets_0_unmute_restores_the_volume_and_the_bar_closes_by_itself()
+        {
+            Platno p = UI.Spusti();
+            UI.Run(() =>
+            {
+                p.volume = 140;
+                p.add_volume();
+                p.zvuk.handle_mute();
+                Assert.Equal(0, p.volume);
+                p.zvuk.handle_mute();
+                Assert.Equal(150, p.volume);
+            });
+            Thread.Sleep(2000);
+            Assert.False(UI.Run(() => p.zvuk.IsDisposed));
+            UI.Cakaj(() => p.zvuk.IsDisposed, 5);
+        }
+    }
+}
