@@ -157,5 +157,22 @@ namespace TalriRex.Tests
                 UI.Run(() => p.vlc_stop());
             }
         }
+        [Fact]
+        public void With_autohide_a_shown_menu_hides_itself_after_a_few_seconds()
+        {
+            Platno p = UI.Spusti();
+            Properties.Settings.Default.autohide = true;
+            try
+            {
+                LiquidWindow menu = UI.Run(() => { p.get_activate_form(); return p.menu; });
+                UI.Run(() => Assert.True(menu.Visible && !p.menu_hidden));
+                UI.Cakaj(() => menu.IsDisposed && p.menu_hidden, 10);
+            }
+            finally
+            {
+                Properties.Settings.Default.autohide = false;
+                UI.Run(() => p.get_activate_form());
+            }
+        }
     }
 }
