@@ -73,6 +73,12 @@ namespace TalriRex
 		private static extern IntPtr libvlc_media_player_new(IntPtr instance);
 
 		[DllImport("libvlc", CallingConvention = CallingConvention.Cdecl)]
+		private static extern void libvlc_media_player_release(IntPtr player);
+
+		[DllImport("libvlc", CallingConvention = CallingConvention.Cdecl)]
+		private static extern void libvlc_release(IntPtr instance);
+
+		[DllImport("libvlc", CallingConvention = CallingConvention.Cdecl)]
 		private static extern void libvlc_media_player_set_hwnd(IntPtr player, IntPtr hwnd);
 
 		[DllImport("libvlc", CallingConvention = CallingConvention.Cdecl)]
@@ -471,6 +477,10 @@ namespace TalriRex
 			catch { }
 			logger.clean();
 			tester.stopTester();
+
+			// Ends libvlc's threads, which entered the program through its log and would keep it alive.
+			libvlc_media_player_release(vlc_player);
+			libvlc_release(vlc);
 		}
 	}
 }

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class InitTests
     {
         /// <summary>Init.exe, started as the README says, in a home of its own.</summary>

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class LoggerTests
     {
         /// <summary>Seconds of viewing, as the logger's one-second timer counts them.</summary>

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class PlatnoTests
     {
         static Channels Kanal(Platno p, string nazov)

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class PlayerTests
     {
         static T Pole<T>(object form, string meno)

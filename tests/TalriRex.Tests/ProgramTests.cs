@@ -3,6 +3,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class ProgramTests
     {
         static string App(string subor)

@@ -7,10 +7,21 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace TalriRex.Tests
 {
+    /// <summary>All the tests, one after another; at the end the program is closed, as a user would.</summary>
+    [CollectionDefinition("TalriRex")]
+    public class Program_kolekcia : ICollectionFixture<Program_koniec> { }
+
+    public class Program_koniec : IDisposable
+    {
+        public void Dispose()
+        {
+            if (UI.Spustene)
+                UI.Run(() => UI.Spusti().Close());
+        }
+    }
+
     /// <summary>
     /// TalriRex started once for the tests as Program starts it with "multicast", on its own UI
     /// thread; the tests work on its windows through Invoke.
@@ -18,6 +29,11 @@ namespace TalriRex.Tests
     static class UI
     {
         static Platno platno;
+
+        public static bool Spustene
+        {
+            get { return platno != null; }
+        }
 
         public static Platno Spusti()
         {

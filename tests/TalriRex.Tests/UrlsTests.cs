@@ -3,6 +3,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class UrlsTests
     {
         const string Povodny = "http://vstb.tvmaster.isp.example/export_epg.php";

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace TalriRex.Tests
 {
+    [Collection("TalriRex")]
     public class ZvukTests
     {
         [Fact]
