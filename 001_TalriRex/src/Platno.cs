@@ -264,14 +264,16 @@ namespace TalriRex
 				menu_k.Show();
 			else
 			{
-				if (menu == null || menu.IsDisposed)
+				bool novy = menu == null || menu.IsDisposed;
+				if (novy)
 				{
 					menu = new LiquidWindow(this);
 					menu.Owner = this;
-					if (download_ok)
-						menu.enable_buttons();
 				}
 				menu.Show();
+				// Enabled once shown, the buttons leave the focus on the menu, whose Escape then closes it.
+				if (novy && download_ok)
+					menu.enable_buttons();
 			}
 			menu_hidden = false;
 
