@@ -39,6 +39,9 @@ namespace TalriRex.Tests
         {
             if (platno == null)
             {
+                // Windows Forms is set up here, before the program's thread uses it, as the two
+                // threads doing it at once can fail to open the display.
+                new Control().Dispose();
                 Thread ui = new Thread(() => Program.with_updater(new[] { "multicast" }));
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.IsBackground = true;
