@@ -17,6 +17,8 @@ namespace TalriRex.Tests
                 p.prepni_kanal();
             });
             UI.Cakaj(() => UI.libvlc_media_player_get_time(p.vlc_player) > 500);
+            // The WAV's one audio track, without the "disable" entry libvlc counts too.
+            UI.Cakaj(() => p.audio_channels == 1, 5);
             UI.Run(() =>
             {
                 p.volume = 100;
