@@ -397,8 +397,12 @@ namespace TalriRex
 			volume = Math.Max(0, Math.Min(200, volume + krok));
 			if (zvuk == null || zvuk.IsDisposed)
 			{
+				// The bar leaves the keyboard with the window that had it, so each further key steps the volume.
+				Form aktivne = Form.ActiveForm;
 				zvuk = new Zvuk(this);
 				zvuk.Show(this);
+				if (aktivne != null)
+					aktivne.Focus();
 			}
 			end_volume_bar_thread();
 		}

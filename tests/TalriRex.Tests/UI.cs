@@ -97,6 +97,29 @@ namespace TalriRex.Tests
             return File.Exists(cesta) ? File.ReadAllText(cesta) : string.Empty;
         }
 
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        static extern int XSetInputFocus(IntPtr display, IntPtr window, int revert_to, IntPtr time);
+
+        [DllImport("libX11.so.6")]
+        static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Gives a form's X window the keyboard, as `xdotool windowfocus` does: the tests' Xvfb has no
+        /// window manager to do it.
+        /// </summary>
+        public static void Klavesnica(Form f)
+        {
+            Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object h = hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { Run(() => f.Handle) });
+            IntPtr okno = (IntPtr)hwnd.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(h);
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, okno, 2, IntPtr.Zero);
+            XCloseDisplay(display);
+        }
+
         [DllImport("libvlc.so.5")]
         public static extern long libvlc_media_player_get_time(IntPtr player);
 

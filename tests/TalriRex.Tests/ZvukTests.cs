@@ -1,4 +1,5 @@
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TalriRex.Tests
@@ -19,10 +20,21 @@ namespace TalriRex.Tests
             UI.Cakaj(() => UI.libvlc_media_player_get_time(p.vlc_player) > 500);
             // The WAV's one audio track, without the "disable" entry libvlc counts too.
             UI.Cakaj(() => p.audio_channels == 1, 5);
+            // The menu that has the keyboard keeps it when the bar opens, so the next key steps again.
+            UI.Run(() =>
+            {
+                if (p.zvuk != null)
+                    p.zvuk.Close();
+                p.save_activate_form(1);
+                p.get_activate_form();
+            });
+            UI.Klavesnica(p.menu);
+            UI.Cakaj(() => Form.ActiveForm == p.menu, 5);
             UI.Run(() =>
             {
                 p.volume = 100;
                 p.add_volume();
+                Assert.True(p.menu.ContainsFocus);
                 p.add_volume();
                 Assert.Equal(120, p.volume);
                 Assert.True(p.zvuk.Visible);
