@@ -106,10 +106,14 @@ namespace TalriRex
 
         private void volume_picture_Paint(object sender, PaintEventArgs e)
         {
-            redraw_volume();
+            redraw_volume(e.Graphics);
         }
 
-        public void redraw_volume()
+        /// <summary>
+        /// Draws into the given Graphics, a Paint event's, so the double-buffered picture keeps
+        /// the bar; without one, straight onto the control.
+        /// </summary>
+        public void redraw_volume(Graphics g = null)
         {
             if (this == null)
                 return;
@@ -131,13 +135,17 @@ namespace TalriRex
                     int current = (int)Math.Round((double)((X2 - X1) * parent.volume / 200));
 
                     Rectangle r = new Rectangle(X1, Y1, X2 - X1, Y2 - Y1);
-                    // Draws straight onto the control: first the whole track in light blue, then
-                    // the filled part in white.
-                    this.volume_picture.CreateGraphics().FillRectangle(new SolidBrush(Colors.lightBlue), r);
+                    // First the whole track in light blue, then the filled part in white.
+                    Graphics kresba = g ?? this.volume_picture.CreateGraphics();
+                    using (SolidBrush stetec = new SolidBrush(Colors.lightBlue))
+                        kresba.FillRectangle(stetec, r);
 
 
                     r = new Rectangle(X1, Y1, current, Y2 - Y1);
-                    this.volume_picture.CreateGraphics().FillRectangle(new SolidBrush(Colors.white), r);
+                    using (SolidBrush stetec = new SolidBrush(Colors.white))
+                        kresba.FillRectangle(stetec, r);
+                    if (g == null)
+                        kresba.Dispose();
                 }
                 catch { }
             }
@@ -184,9 +192,9 @@ namespace TalriRex
 
         private void volume_picture_MouseDown(object sender, MouseEventArgs e)
         {
-            // A click left of x=20 toggles mute. Because that is also left of X1, the range check
-            // below then returns.
-            if (e.X < X1 - 10)
+            // A click left of x=20 toggles mute, but not a drag that passes there. Because that is
+            // also left of X1, the range check below then returns.
+            if (e.X < X1 - 10 && !tlacitko)
             {
                 handle_mute();
             }

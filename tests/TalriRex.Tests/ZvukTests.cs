@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -58,10 +60,22 @@ namespace TalriRex.Tests
             {
                 p.volume = 140;
                 p.add_volume();
+                // The bar is drawn in the picture's own paint, so a repaint keeps it.
+                PictureBox obr = p.zvuk.Controls.OfType<PictureBox>().Single();
+                using (Bitmap obraz = new Bitmap(obr.Width, obr.Height))
+                {
+                    obr.DrawToBitmap(obraz, obr.ClientRectangle);
+                    Assert.Equal(Color.White.ToArgb(), obraz.GetPixel(100, 15).ToArgb());
+                }
                 p.zvuk.handle_mute();
                 Assert.Equal(0, p.volume);
                 p.zvuk.handle_mute();
                 Assert.Equal(150, p.volume);
+                // Only a click left of the slider mutes, not a drag that passes there.
+                UI.Udalost(p.zvuk, "volume_picture_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 15, 0));
+                UI.Udalost(p.zvuk, "volume_picture_MouseMove", new MouseEventArgs(MouseButtons.Left, 0, 5, 15, 0));
+                Assert.False(p.zvuk.mute);
+                UI.Udalost(p.zvuk, "volume_picture_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 15, 0));
             });
             Thread.Sleep(2000);
             Assert.False(UI.Run(() => p.zvuk.IsDisposed));
