@@ -63,8 +63,9 @@ namespace TalriRex
         {
             aktual_cas = new TimeSpan(0, 0, seek);
             dlzka = new TimeSpan(0, 0, dlz);
-            // Setting Value fires ValueChanged with the flag clear, so a changed value also seeks
-            // the player.
+            // The slider spans the new length. Setting Value fires ValueChanged with the flag clear,
+            // so a changed value also seeks the player.
+            trackBar.Maximum = dlz;
             trackBar.Value = seek;
             Clock.Start();
 

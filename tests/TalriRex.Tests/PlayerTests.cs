@@ -53,6 +53,9 @@ namespace TalriRex.Tests
                 Pole<Button>(p.player, "stop").PerformClick();
                 Assert.Equal("", Pole<Label>(p.player, "cas_text").Text);
                 Assert.False(bar.Enabled);
+                // Another programme's length and position, past the 120 s of this one.
+                p.player.reload(150, 300);
+                Assert.Equal(150, bar.Value);
                 Pole<Button>(p.player, "but_spat_menu").PerformClick();
                 Assert.True(p.player.IsDisposed);
                 Assert.True(p.menu.Visible);
