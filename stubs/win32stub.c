@@ -24,3 +24,9 @@ int SystemParametersInfo(unsigned action, unsigned param, void *pv_param, unsign
 {
     return 1;
 }
+
+/* Mono's Region.FromHrgn keeps the handle as its own region and frees it itself: nothing to free. */
+int DeleteObject(void *object)
+{
+    return 1;
+}

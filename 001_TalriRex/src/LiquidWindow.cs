@@ -102,7 +102,9 @@ namespace TalriRex
 
             // Clips the borderless form to rows 15 through Height-5. With the 210-pixel height
             // this shows rows 15 to 205 and hides the top strip.
-            this.Region = Region.FromHrgn(CreateRectRgn(0, 15, Width + 10, Height - 5));
+            IntPtr oblast = CreateRectRgn(0, 15, Width + 10, Height - 5);
+            this.Region = Region.FromHrgn(oblast);
+            Win32.DeleteObject(oblast);
 
             panel1.BackColor = Colors.cp_Background;
             BackColor = Colors.cp_Background;
@@ -334,7 +336,11 @@ namespace TalriRex
         public void set_resolution()
         {
             if (progess_end)
-                this.Region = Region.FromHrgn(CreateRectRgn(0, 15, Width + 10, Height - 60));
+            {
+                IntPtr oblast = CreateRectRgn(0, 15, Width + 10, Height - 60);
+                this.Region = Region.FromHrgn(oblast);
+                Win32.DeleteObject(oblast);
+            }
             
         }
 

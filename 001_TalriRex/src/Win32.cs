@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace TalriRex
 {
     /// <summary>
-    /// user32 functions that LiquidWindow.CreateBorder and BorderRefresh use.
+    /// user32 functions that LiquidWindow.CreateBorder and BorderRefresh use, and gdi32's
+    /// DeleteObject, which frees a region handle once Region.FromHrgn has copied it.
     /// </summary>
     static class Win32
     {
@@ -43,5 +44,8 @@ namespace TalriRex
 
         [DllImport("user32.dll")]
         public static extern bool RedrawWindow(IntPtr hWnd, IntPtr lprcUpdate, IntPtr hrgnUpdate, uint flags);
+
+        [DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
     }
 }

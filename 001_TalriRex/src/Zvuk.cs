@@ -49,7 +49,9 @@ namespace TalriRex
         {
             InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width - 5, this.Height - 1, 10, 10));
+            IntPtr oblast = CreateRoundRectRgn(0, 0, this.Width - 5, this.Height - 1, 10, 10);
+            this.Region = Region.FromHrgn(oblast);
+            Win32.DeleteObject(oblast);
             this.parent = parent;
             // Centred horizontally over the parent, 10 px above its bottom edge.
             this.Location = new Point(parent.Location.X + parent.Width / 2 - this.Width / 2, parent.Location.Y + parent.Height - this.Height - 10);
