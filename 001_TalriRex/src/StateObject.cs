@@ -12,7 +12,7 @@ namespace TalriRex
 		public StringBuilder sb = new StringBuilder();
 
 		/// <summary>
-		/// Shuts down and closes the socket, swallowing any error, then swaps in an empty buffer.
+		/// Shuts down the socket, swallowing any error, closes it, then swaps in an empty buffer.
 		/// </summary>
 		public void Dispose()
         {
@@ -21,9 +21,9 @@ namespace TalriRex
                 try
                 {
 					workSocket.Shutdown(SocketShutdown.Both);
-					workSocket.Close();
 				}
 				catch { }
+				workSocket.Close();
             }
 
 			buffer = new byte[0];
