@@ -28,7 +28,8 @@ namespace TalriRex
 
         public static System.Drawing.Icon LoadIcon(string iconName, System.Drawing.Size iconSize)
         {
-			return new System.Drawing.Icon(LoadIcon(iconName), iconSize);
+			using (System.Drawing.Icon icon = LoadIcon(iconName))
+				return new System.Drawing.Icon(icon, iconSize);
 		}
 
         public static System.Drawing.Bitmap LoadBitmap(string imageName)
