@@ -102,9 +102,7 @@ namespace TalriRex
 
             // Clips the borderless form to rows 15 through Height-5. With the 210-pixel height
             // this shows rows 15 to 205 and hides the top strip.
-            IntPtr oblast = CreateRectRgn(0, 15, Width + 10, Height - 5);
-            this.Region = Region.FromHrgn(oblast);
-            Win32.DeleteObject(oblast);
+            this.Region = Win32.prevezmi_oblast(CreateRectRgn(0, 15, Width + 10, Height - 5));
 
             panel1.BackColor = Colors.cp_Background;
             BackColor = Colors.cp_Background;
@@ -336,11 +334,7 @@ namespace TalriRex
         public void set_resolution()
         {
             if (progess_end)
-            {
-                IntPtr oblast = CreateRectRgn(0, 15, Width + 10, Height - 60);
-                this.Region = Region.FromHrgn(oblast);
-                Win32.DeleteObject(oblast);
-            }
+                this.Region = Win32.prevezmi_oblast(CreateRectRgn(0, 15, Width + 10, Height - 60));
             
         }
 

@@ -41,9 +41,7 @@ namespace TalriRex
             Clock.Tick += new EventHandler(Timer_Tick);
 
             // Set the form region to the rounded rectangle
-            IntPtr oblast = CreateRoundRectRgn(0, 0, this.Width - 10, this.Height - 10, 20, 20);
-            this.Region = Region.FromHrgn(oblast);
-            Win32.DeleteObject(oblast);
+            this.Region = Win32.prevezmi_oblast(CreateRoundRectRgn(0, 0, this.Width - 10, this.Height - 10, 20, 20));
 
         }
 

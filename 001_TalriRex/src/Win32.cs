@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace TalriRex
 {
     /// <summary>
-    /// user32 functions that LiquidWindow.CreateBorder and BorderRefresh use, and gdi32's
-    /// DeleteObject, which frees a region handle once Region.FromHrgn has copied it.
+    /// user32 functions that LiquidWindow.CreateBorder and BorderRefresh use, and the region of a
+    /// GDI region handle for the borderless forms.
     /// </summary>
     static class Win32
     {
@@ -46,6 +46,16 @@ namespace TalriRex
         public static extern bool RedrawWindow(IntPtr hWnd, IntPtr lprcUpdate, IntPtr hrgnUpdate, uint flags);
 
         [DllImport("gdi32.dll")]
-        public static extern bool DeleteObject(IntPtr hObject);
+        private static extern bool DeleteObject(IntPtr hObject);
+
+        /// <summary>
+        /// Region.FromHrgn copies the handle's region, so the handle is freed afterwards.
+        /// </summary>
+        public static System.Drawing.Region prevezmi_oblast(IntPtr hrgn)
+        {
+            System.Drawing.Region oblast = System.Drawing.Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
+            return oblast;
+        }
     }
 }

@@ -49,9 +49,7 @@ namespace TalriRex
         {
             InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            IntPtr oblast = CreateRoundRectRgn(0, 0, this.Width - 5, this.Height - 1, 10, 10);
-            this.Region = Region.FromHrgn(oblast);
-            Win32.DeleteObject(oblast);
+            this.Region = Win32.prevezmi_oblast(CreateRoundRectRgn(0, 0, this.Width - 5, this.Height - 1, 10, 10));
             this.parent = parent;
             // Centred horizontally over the parent, 10 px above its bottom edge.
             this.Location = new Point(parent.Location.X + parent.Width / 2 - this.Width / 2, parent.Location.Y + parent.Height - this.Height - 10);
