@@ -33,7 +33,7 @@ namespace TalriRex
         String _Text = String.Empty;
         String _Style = String.Empty;
         String _Rect = String.Empty;
-        bool progess_end = false;
+        bool progress_end = false;
 
         public SHDocVw.ShellWindows SWs;
 
@@ -199,7 +199,7 @@ namespace TalriRex
             this.but_player.UseVisualStyleBackColor = true;
             this.but_player.Visible = false;
             this.but_player.MouseLeave += new EventHandler(this.but_nastavenia_MouseLeave);
-            this.but_player.Click += new EventHandler(this.button1_Click);
+            this.but_player.Click += new EventHandler(this.but_player_Click);
             this.but_player.MouseEnter += new EventHandler(this.but_nastavenia_MouseEnter);
             this.but_player.KeyDown += new KeyEventHandler(this.but_player_KeyDown);
             // 
@@ -333,7 +333,7 @@ namespace TalriRex
         /// </summary>
         public void set_resolution()
         {
-            if (progess_end)
+            if (progress_end)
                 this.Region = Win32.prevezmi_oblast(CreateRectRgn(0, 15, Width + 10, Height - 60));
             
         }
@@ -379,7 +379,7 @@ namespace TalriRex
                     but_archiv.Enabled = true;
                     but_nastavenia.Enabled = true;
                     // Must be set before set_resolution, or the region is not trimmed.
-                    progess_end = true;
+                    progress_end = true;
                     set_resolution();
 
                 }
@@ -429,7 +429,7 @@ namespace TalriRex
 
         }
 
-        private delegate void SetIntCallback(int text);
+        private delegate void SetIntCallback(int krok);
           
        
 		private void OnButtonPlayClicked(object sender, EventArgs e)
@@ -610,7 +610,7 @@ namespace TalriRex
         }
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void but_player_Click(object sender, EventArgs e)
         {
             parent.new_player();
             Close();

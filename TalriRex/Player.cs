@@ -209,7 +209,7 @@ namespace TalriRex
         /// Only a user move of the thumb seeks. A tick-driven change arrives with the flag set, and
         /// the flag is cleared here so the next user move is honoured.
         /// </summary>
-        private void trackBar1_ValueChanged(object sender, System.EventArgs e)
+        private void trackBar_ValueChanged(object sender, System.EventArgs e)
         {
             if (!changing)
             {
@@ -228,12 +228,12 @@ namespace TalriRex
         /// Ticks are paused while the thumb is held, so the clock cannot move it under the mouse.
         /// MouseUp restarts them.
         /// </summary>
-        private void trackBar1_MouseDown(object sender, MouseEventArgs e)
+        private void trackBar_MouseDown(object sender, MouseEventArgs e)
         {
             Clock.Stop();
         }
 
-        private void trackBar1_MouseUp(object sender, MouseEventArgs e)
+        private void trackBar_MouseUp(object sender, MouseEventArgs e)
         {
             Clock.Start();
         }
@@ -319,9 +319,9 @@ namespace TalriRex
             this.trackBar.Size = new System.Drawing.Size(547, 45);
             this.trackBar.TabIndex = 4;
             this.trackBar.TickStyle = System.Windows.Forms.TickStyle.None;
-            this.trackBar.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
-            this.trackBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trackBar1_MouseDown);
-            this.trackBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBar1_MouseUp);
+            this.trackBar.ValueChanged += new System.EventHandler(this.trackBar_ValueChanged);
+            this.trackBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trackBar_MouseDown);
+            this.trackBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBar_MouseUp);
             // 
             // cas_text
             // 

@@ -189,9 +189,9 @@ namespace TalriRex
                     {
                         // Every duplicate is updated. read_from still ignores such a tag, since it
                         // needs a count of exactly 1.
-                        foreach (XmlNode list in nazov_node)
+                        foreach (XmlNode node in nazov_node)
                         {
-                                list.InnerText = text;
+                                node.InnerText = text;
                         }
                     }
 
