@@ -91,7 +91,7 @@ namespace TalriRex
             // Substring(6) removes exactly those six characters.
             vlcInstallDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Substring(6);
 
-            _defaultFile = vlcInstallDirectory + "\\media\\fish.mpg"; ;
+            _defaultFile = vlcInstallDirectory + "\\media\\fish.mpg";
             _fileName = _defaultFile;
             this.parent = parent;
             InitializeComponent();
@@ -356,17 +356,12 @@ namespace TalriRex
         /// </summary>
         public void enable_buttons()
         {
-            MethodInvoker x = null;
             if (this.InvokeRequired)
             {
-                if (x == null)
-                    x = delegate
-                    {
-                        enable_buttons();
-                    };
-                
-                BeginInvoke(x);
-                     
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    enable_buttons();
+                });
             }
             else
             {
@@ -541,7 +536,7 @@ namespace TalriRex
         {
             // Only right clicks act. Until parent.download_ok is true they are ignored, so the
             // menu cannot be left while data is still loading.
-            MouseEventArgs eme = (MouseEventArgs)(object)e;
+            MouseEventArgs eme = (MouseEventArgs)e;
             if (eme.Button  == System.Windows.Forms.MouseButtons.Right)
             {
                 if (!parent.download_ok) return;
@@ -622,16 +617,12 @@ namespace TalriRex
         /// </summary>
         public void refresh_safe()
         {
-            MethodInvoker x = null;
             if (this.InvokeRequired)
             {
-                if (x == null)
-                    x = delegate
-                    {
-                        refresh_safe();
-                    };
-                BeginInvoke(x);
-
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    refresh_safe();
+                });
             }
             else
             {
@@ -654,17 +645,12 @@ namespace TalriRex
         public void stav_text_zmen(string text)
         {
 
-            MethodInvoker x = null;
             if (this.InvokeRequired)
             {
-                if (x == null)
-                    x = delegate
-                    {
-                        stav_text_zmen(text);
-                    };
-
-                BeginInvoke(x);
-
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    stav_text_zmen(text);
+                });
             }
             else
             {

@@ -58,12 +58,11 @@ namespace TalriRex
                 if (!kanal.archived)
                     continue;
 
-                foreach (Channel_info info in kanal.chan_info)
+                foreach (Channel_info program in kanal.chan_info)
                 {
-                    if (!info.recorded)
+                    if (!program.recorded)
                         continue;
 
-                    Channel_info program = info;
                     Button tlacitko = new Button();
                     nastav_tlacitko(tlacitko, kanal.nazov + " " + program.cas.ToString("dd.MM. HH:mm") + Environment.NewLine + program.nazov, kanal.img);
                     tlacitko.Click += delegate

@@ -113,7 +113,7 @@ namespace TalriRex
                 // After 5 seconds with no data, ReceiveFrom throws. The catch below ends the loop,
                 // and with it the thread, which the next haveMulticast call restarts.
                 UDPSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
-                EndPoint Remote = (EndPoint)(LocalIPEndPoint);
+                EndPoint Remote = LocalIPEndPoint;
                 state.workSocket = UDPSocket;
          
                 while(true)

@@ -130,9 +130,8 @@ namespace TalriRex
             {
                 try
                 {
-                    // Integer arithmetic: (296-30)*100/200 = 133 px. The division truncates before
-                    // Math.Round sees the value.
-                    int current = (int)Math.Round((double)((X2 - X1) * parent.volume / 200));
+                    // Integer arithmetic, the division truncating: (296-30)*100/200 = 133 px.
+                    int current = (X2 - X1) * parent.volume / 200;
 
                     Rectangle r = new Rectangle(X1, Y1, X2 - X1, Y2 - Y1);
                     // First the whole track in light blue, then the filled part in white.
@@ -212,13 +211,12 @@ namespace TalriRex
 
             tlacitko = true;
             // 266/200 = 1.33 px per volume step. A click at x=163 gives 133/1.33 = 100.
-            double ratio = ((double)X2 - (double)X1) / 200;
-            double hodnota = (e.X - X1) / ratio;
-            int hodnota2 = (int)Math.Round(hodnota);
-            muted_volume = hodnota2;
-            if (hodnota2 > -1 && hodnota2 < 201)
+            double ratio = (double)(X2 - X1) / 200;
+            int hodnota = (int)Math.Round((e.X - X1) / ratio);
+            muted_volume = hodnota;
+            if (hodnota > -1 && hodnota < 201)
             {
-                parent.volume = hodnota2;
+                parent.volume = hodnota;
                 parent.end_volume_bar_thread();
             }
         }
